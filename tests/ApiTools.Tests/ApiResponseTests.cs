@@ -57,10 +57,10 @@ namespace ApiTools.Tests
             Assert.Null(notFound.Data);
         }
 
-        private static void AssertError<TError>(ApiResponse<Customer> response, HttpStatusCode status, string message)
+        private static void AssertError<TError>(ApiResponse<Customer> response, HttpStatusCode status, string message) where TError : ApiError
         {
-            var error = Assert.IsType<TError>(response.Error) as ApiError;
-            Assert.Equal((int)status, error!.StatusCode);
+            var error = Assert.IsType<TError>(response.Error);
+            Assert.Equal((int)status, error.StatusCode);
             Assert.Equal(status.ToString(), error.StatusDescription);
             Assert.Equal(message, error.Message);
             Assert.Equal(status, response.StatusCode);
