@@ -90,7 +90,7 @@ namespace ApiTools.Tests
             Assert.Equal(OrderByDirection.Descending, orderBy.OrderByDirection);
 
             var error = JsonConvert.DeserializeObject<ApiResponse<Customer>>(
-                JsonConvert.SerializeObject(ApiResponse<Customer>.Get400Response("bad"))!)!;
+                JsonConvert.SerializeObject(ApiResponse<Customer>.Get400Response("bad")))!;
 
             Assert.Equal(HttpStatusCode.BadRequest, error.StatusCode);
             Assert.Equal(400, error.Error!.StatusCode);
