@@ -35,7 +35,7 @@ namespace ApiTools.Base
                 if (property is not null && !typeof(IEnumerable<object>).IsAssignableFrom(property.PropertyType) && targetProperty.PropertyType.IsAssignableFrom(property.PropertyType))
                 {
                     var orginalValue = property.GetGetMethod()!.Invoke(_PriorState, null);
-                    mSet!.Invoke(this, new[] { orginalValue });
+                    mSet?.Invoke(this, new[] { orginalValue });
                 }
             }
         }

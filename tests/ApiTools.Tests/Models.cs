@@ -13,11 +13,13 @@ namespace ApiTools.Tests
         public string? Name { get; set; }
         public int Age { get; set; }
         public List<Order>? Orders { get; set; }
+        public string Label => $"{Name} ({Age})";
     }
 
     public record CustomerRecord : BaseViewModelRecord
     {
         public string? Name { get; set; }
         public int Age { get; set; }
+        public string Label => $"{Name} ({Age})";
     }
 }

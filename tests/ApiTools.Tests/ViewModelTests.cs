@@ -24,6 +24,7 @@ namespace ApiTools.Tests
             Assert.Equal("Ann", customer.Name);
             Assert.Equal(30, customer.Age);
             Assert.Same(orders, customer.Orders);
+            Assert.Equal("Ann (30)", customer.Label);
             Assert.False(customer.IsDirty());
         }
 
@@ -66,6 +67,7 @@ namespace ApiTools.Tests
             customer.RestoreState();
             Assert.Equal("Ann", customer.Name);
             Assert.Equal(30, customer.Age);
+            Assert.Equal("Ann (30)", customer.Label);
             Assert.False(customer.IsDirty());
         }
     }
