@@ -67,8 +67,6 @@ namespace ApiTools.Base
 
             foreach (var targetProperty in GetType().GetProperties())
             {
-                var mSet = targetProperty.GetSetMethod();
-
                 var property = state.GetProperties().Where(p => p.Name == targetProperty.Name).SingleOrDefault();
 
                 if (property is not null && !typeof(IEnumerable<object>).IsAssignableFrom(property.PropertyType) && targetProperty.PropertyType.IsAssignableFrom(property.PropertyType))
