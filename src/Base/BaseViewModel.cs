@@ -19,7 +19,7 @@ namespace ApiTools.Base
         }
 
         /// <summary>
-        /// MemberwiseClone() does not create a copy of IEnumerable<TEntity> properties, reverting properties will be a regerence to IEnumerable<TEntity> properties.
+        /// MemberwiseClone() does not create a copy of IEnumerable<TEntity> properties, reverting properties will be a reference to IEnumerable<TEntity> properties.
         /// </summary>
         public void SaveState()
         {
@@ -45,8 +45,8 @@ namespace ApiTools.Base
                 // type fits the current property type.
                 if (property is not null && !typeof(IEnumerable<object>).IsAssignableFrom(property.PropertyType) && targetProperty.PropertyType.IsAssignableFrom(property.PropertyType))
                 {
-                    var orginalValue = property.GetGetMethod()!.Invoke(_PriorState, null);
-                    mSet?.Invoke(this, new[] { orginalValue });
+                    var originalValue = property.GetGetMethod()!.Invoke(_PriorState, null);
+                    mSet?.Invoke(this, new[] { originalValue });
                 }
             }
         }
@@ -72,14 +72,14 @@ namespace ApiTools.Base
                 if (property is not null && !typeof(IEnumerable<object>).IsAssignableFrom(property.PropertyType) && targetProperty.PropertyType.IsAssignableFrom(property.PropertyType))
                 {
                     var mGet = property.GetGetMethod();
-                    var orginalValue = mGet!.Invoke(_PriorState, null);
+                    var originalValue = mGet!.Invoke(_PriorState, null);
                     var currentValue = mGet!.Invoke(this, null);
 
                     // Values are compared with Equals, so reference types without value equality
                     // count as changed whenever the instance differs.
-                    if ((orginalValue == null && currentValue != null) ||
-                        (orginalValue != null && currentValue == null) ||
-                        (orginalValue != null && currentValue != null && !orginalValue.Equals(currentValue)))
+                    if ((originalValue == null && currentValue != null) ||
+                        (originalValue != null && currentValue == null) ||
+                        (originalValue != null && currentValue != null && !originalValue.Equals(currentValue)))
                     {
                         return true;
                     }
