@@ -98,10 +98,8 @@ namespace ApiTools.Base
 
             if (value is string s && string.IsNullOrWhiteSpace(s)) return true;
 
-            if (value is Guid)
+            if (value is Guid guid)
             {
-                var guid = (Guid)value;
-
                 // Check for long form null or empty guid: 00000000000000000000000000000000
                 if (guid == Guid.Empty) return true;
             }
